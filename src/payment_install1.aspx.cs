@@ -1,0 +1,8 @@
+using System;
+
+public partial class priretra_pay_payment_install1 : System.Web.UI.Page
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+    }
+}

@@ -1,0 +1,57 @@
+using System;
+using System.Data;
+
+public partial class priretra_pay_payment_install7 : System.Web.UI.Page
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if (Session["Adminlogin"] == null)
+        {
+            Response.Write("<script language=javascript>window.top.location.href='../login.aspx';</script>");
+            Response.End();
+        }
+        if (!IsPostBack)
+        {
+            if (Request.QueryString["pid"] != null)
+            {
+                upbind();
+            }
+        }
+    }
+    private void upbind()
+    {
+        string sql = "select top 1 * from DB_Pay where payid=" + num(Request.QueryString["pid"]);
+        DataTable dt = new DataTable();
+        dt = access.GreatDs(sql).Tables[0];
+        payname.Value = dt.Rows[0]["payname"].ToString();
+        paycontent.Text = dt.Rows[0]["paycontent"].ToString().Replace("<br/>", "\n");
+        pay.Value = dt.Rows[0]["pay"].ToString();
+    }
+    protected void ImageButton1_Click(object sender, System.Web.UI.ImageClickEventArgs e)
+    {
+        string sql;
+        if (Request.QueryString["pid"] != null)
+        {
+            sql = "update DB_Pay set payname='" + re .replace(payname.Value) + "',paycontent='" + re.replace(paycontent.Text) + "',pay=" + num(pay.Value) + ",flag=1 where payid=" + num(Request.QueryString["pid"]) + "";
+            access.DoSql(sql);
+            Response.Write("<script language='javascript'>window.location.href='payment.aspx';</script>");
+            Response.End();
+        }
+        else
+        {
+            sql = "insert into DB_Pay (payname,paycontent,payban,payauthor,pay,payurl,pay1,pay2) values ('" + re.replace(payname.Value) + "','" + re.replace(paycontent.Text) + "','1.0.0','银行转账'," + num(pay.Value) + ",'payment_install7.aspx',0,0)";
+            access.DoSql(sql);
+            Response.Write("<script language='javascript'>window.location.href='payment.aspx';</script>");
+            Response.End();
+        }
+    }
+    private static string num(string value)
+    {
+        decimal d;
+        if (decimal.TryParse(value, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out d))
+        {
+            return d.ToString(System.Globalization.CultureInfo.InvariantCulture);
+        }
+        return "0";
+    }
+}
