@@ -1,0 +1,1 @@
+<%@ Page Language="C#" CodeFile="payment_install3.aspx.cs" Inherits="priretra_pay_payment_install3" %>
