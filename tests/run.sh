@@ -81,12 +81,12 @@ ok "an installed method shows uninstall and edit links" has "<a href='payment.as
 get "payment.aspx?action=uninstall&pid=3"
 ok "uninstall sets flag 0" is "$(db "select flag from DB_Pay where payid=3")" 0
 
+# values SUFFIX: the page's $fields, each numeric one 12.5, each other one NAME-SUFFIX; want SUFFIX: the same as the row holds them
+values() { local f; for f in $fields; do case $f in pay|payin*|payisk) printf ' %s=12.5' $f;; *) printf ' %s=%s-%s' $f $f "$1";; esac; done; }
+want() { local f; for f in $fields; do case $f in pay|payin*|payisk) printf '|12.5';; *) printf '|%s-%s' $f "$1";; esac; done; }
 # page, payid, its fields besides payname and paycontent
 while read -r page pid fields; do
   cols=payname,paycontent${fields:+,${fields// /,}}
-  # values SUFFIX: the form's fields, each numeric one 12.5, each other one NAME-SUFFIX; want SUFFIX: the same as the row holds them
-  values() { local f; for f in $fields; do case $f in pay|payin*|payisk) printf ' %s=12.5' $f;; *) printf ' %s=%s-%s' $f $f "$1";; esac; done; }
-  want() { local f; for f in $fields; do case $f in pay|payin*|payisk) printf '|12.5';; *) printf '|%s-%s' $f "$1";; esac; done; }
   get "$page.aspx?pid=$pid"
   ok "$page loads row $pid" has "value=\"$(db "select payname from DB_Pay where payid=$pid")\""
   post "$page.aspx?pid=$pid" "payname=O'Neil $pid" "$(printf 'paycontent=line one\r\nline two')" $(values edit)
