@@ -85,12 +85,17 @@ public partial class priretra_area_manage : System.Web.UI.Page
                 str = "select top 1 * from DB_Area where areaid=" + Convert.ToInt64(Request.QueryString["areaid"]);
                 DataTable dt = new DataTable();
                 dt = access.GreatDs(str).Tables[0];
+                if (dt.Rows.Count == 0)
+                {
+                    Response.Write("<script language='javascript'>window.location.href='area_manage.aspx';</script>");
+                    Response.End();
+                }
                 string parentid, typeid;
                 parentid = dt.Rows[0]["parentid"].ToString();
                 typeid = dt.Rows[0]["typeid"].ToString();
                 str = "delete from DB_Area where areaid=" + Convert.ToInt64(Request.QueryString["areaid"].ToString()) + "";
                 access.DoSql(str);
-                str = "delete from DB_Area where parentid=" + Convert.ToInt64(Request.QueryString["areaid"].ToString()) + "";
+                str = "with recursive sub(id) as (select " + Convert.ToInt64(Request.QueryString["areaid"].ToString()) + " union select areaid from DB_Area, sub where parentid=id) delete from DB_Area where parentid in sub";
                 access.DoSql(str);
                 Response.Write("<script language='javascript'>window.location.href='area_manage.aspx?areaid=" + parentid + "&pid=" + typeid + "';</script>");
                 Response.End();
