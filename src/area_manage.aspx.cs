@@ -61,8 +61,7 @@ public partial class priretra_area_manage : System.Web.UI.Page
     private void upbind()
     {
         string str = "select top 1 * from DB_Area where areaid=" + Convert.ToInt64(Request.QueryString["areaid"]);
-        DataTable dt = new DataTable();
-        dt = access.GreatDs(str).Tables[0];
+        DataTable dt = access.GreatDs(str).Tables[0];
     }
     private void Bind()
     {
@@ -83,8 +82,7 @@ public partial class priretra_area_manage : System.Web.UI.Page
             if (Request.QueryString["action"].ToString() == "del")
             {
                 str = "select top 1 * from DB_Area where areaid=" + Convert.ToInt64(Request.QueryString["areaid"]);
-                DataTable dt = new DataTable();
-                dt = access.GreatDs(str).Tables[0];
+                DataTable dt = access.GreatDs(str).Tables[0];
                 if (dt.Rows.Count == 0)
                 {
                     Response.Write("<script language='javascript'>window.location.href='area_manage.aspx';</script>");

@@ -21,8 +21,7 @@ public partial class priretra_pay_payment_install11 : System.Web.UI.Page
     private void upbind()
     {
         string sql = "select top 1 * from DB_Pay where payid=" + num(Request.QueryString["pid"]);
-        DataTable dt = new DataTable();
-        dt = access.GreatDs(sql).Tables[0];
+        DataTable dt = access.GreatDs(sql).Tables[0];
         payname.Value = dt.Rows[0]["payname"].ToString();
         paycontent.Text = dt.Rows[0]["paycontent"].ToString().Replace("<br/>", "\n");
         pay.Value = dt.Rows[0]["pay"].ToString();

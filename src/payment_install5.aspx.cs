@@ -31,8 +31,7 @@ public partial class priretra_pay_payment_install5 : System.Web.UI.Page
     private void upbind()
     {
         string str = "select top 1 * from DB_Pay where payid=" + Convert.ToInt64(Request.QueryString["pid"]);
-        DataTable dt = new DataTable();
-        dt = access.GreatDs(str).Tables[0];
+        DataTable dt = access.GreatDs(str).Tables[0];
         payname.Value = dt.Rows[0]["payname"].ToString();
         paycontent.Text = dt.Rows[0]["paycontent"].ToString().Replace("<br/>", "\n");
         paycode.Value = dt.Rows[0]["paycode"].ToString();
