@@ -24,13 +24,13 @@ public partial class priretra_payment : System.Web.UI.Page
         {
             if (Request.QueryString["action"].ToString() == "install")
             {
-                String sql111 = "update DB_Pay set flag=1 where payid=" + num(Request.QueryString["pid"].ToString()) + "";
-                access.DoSql(sql111);
+                String updateSql = "update DB_Pay set flag=1 where payid=" + num(Request.QueryString["pid"].ToString()) + "";
+                access.DoSql(updateSql);
             }
             if (Request.QueryString["action"].ToString() == "uninstall")
             {
-                String sql111 = "update DB_Pay set flag=0 where payid=" + num(Request.QueryString["pid"].ToString()) + "";
-                access.DoSql(sql111);
+                String updateSql = "update DB_Pay set flag=0 where payid=" + num(Request.QueryString["pid"].ToString()) + "";
+                access.DoSql(updateSql);
             }
             Response.Write("<script language='javascript'>window.location.href='payment.aspx';</script>");
             Response.End();
