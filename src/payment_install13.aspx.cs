@@ -30,7 +30,7 @@ public partial class priretra_pay_payment_install13 : System.Web.UI.Page
         string sql;
         if (Request.QueryString["pid"] != null)
         {
-            sql = "update DB_Pay set payname='" + re .replace(payname.Value) + "',paycontent='" + re.replace(paycontent.Text) + "',flag=1 where payid=" + num(Request.QueryString["pid"]) + "";
+            sql = "update DB_Pay set payname='" + re.replace(payname.Value) + "',paycontent='" + re.replace(paycontent.Text) + "',flag=1 where payid=" + num(Request.QueryString["pid"]) + "";
             access.DoSql(sql);
             Response.Write("<script language='javascript'>window.location.href='payment.aspx';</script>");
             Response.End();

@@ -37,7 +37,7 @@ public partial class priretra_pay_payment_install18 : System.Web.UI.Page
         string sql;
         if (Request.QueryString["pid"] != null)
         {
-            sql = "update DB_Pay set payname='" + re .replace(payname.Value) + "',paycontent='" + re.replace(paycontent.Text) + "',paycode='" + re.replace(paycode.Value) + "',paymd='" + re.replace(paymd.Value) + "',pay=" + num(pay.Value) + ",paycard='" + re.replace(paycard.Value) + "',payin1=" + num(payin1.Value) + ",payin2=" + num(payin2.Value) + ",payisk=" + num(payisk.Value) + ",flag=1 where payid=" + num(Request.QueryString["pid"]) + "";
+            sql = "update DB_Pay set payname='" + re.replace(payname.Value) + "',paycontent='" + re.replace(paycontent.Text) + "',paycode='" + re.replace(paycode.Value) + "',paymd='" + re.replace(paymd.Value) + "',pay=" + num(pay.Value) + ",paycard='" + re.replace(paycard.Value) + "',payin1=" + num(payin1.Value) + ",payin2=" + num(payin2.Value) + ",payisk=" + num(payisk.Value) + ",flag=1 where payid=" + num(Request.QueryString["pid"]) + "";
             access.DoSql(sql);
             Response.Write("<script language='javascript'>window.location.href='payment.aspx';</script>");
             Response.End();

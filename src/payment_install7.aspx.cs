@@ -31,7 +31,7 @@ public partial class priretra_pay_payment_install7 : System.Web.UI.Page
         string sql;
         if (Request.QueryString["pid"] != null)
         {
-            sql = "update DB_Pay set payname='" + re .replace(payname.Value) + "',paycontent='" + re.replace(paycontent.Text) + "',pay=" + num(pay.Value) + ",flag=1 where payid=" + num(Request.QueryString["pid"]) + "";
+            sql = "update DB_Pay set payname='" + re.replace(payname.Value) + "',paycontent='" + re.replace(paycontent.Text) + "',pay=" + num(pay.Value) + ",flag=1 where payid=" + num(Request.QueryString["pid"]) + "";
             access.DoSql(sql);
             Response.Write("<script language='javascript'>window.location.href='payment.aspx';</script>");
             Response.End();
